@@ -1,0 +1,6 @@
+namespace IxlaVo.AspNetCore.Configurations
+{
+    public class Settings
+    {
+    }
+}

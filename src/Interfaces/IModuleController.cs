@@ -1,0 +1,6 @@
+namespace IxlaVo.AspNetCore.Interfaces
+{
+    public interface IModuleController
+    {
+    }
+}
