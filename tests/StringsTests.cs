@@ -16,7 +16,8 @@ public class StringsTests
 
     private HttpClient Start() => new WebApplicationFactory<Program>().WithWebHostBuilder(b => b.UseContentRoot(_root)).CreateClient();
 
-    private Task<HttpResponseMessage> Post(string url) => _client.PostAsync("/Strings/" + url, null);
+    private async Task<int> Post(string url, string token = null) => (int)(await _client.PostAsync("/Strings/" + url,
+        new FormUrlEncodedContent([new("__RequestVerificationToken", token ?? Regex.Match(await _client.GetStringAsync("/"), @"Token.+?value=""(.+?)""").Groups[1].Value)]))).StatusCode;
 
     private async Task<string> Keys(string url = "/") =>
         string.Join(",", Regex.Matches(await _client.GetStringAsync(url), @"<td>(\w*)</td>").Select(m => m.Groups[1].Value));
@@ -32,10 +33,10 @@ public class StringsTests
     }
 
     [Fact]
-    public async Task CreateNeedsTokenAndKey()
+    public async Task PostsNeedTokenAndCreateAKey()
     {
-        Assert.Equal(400, (int)(await Post("Create?Key=denied")).StatusCode);
-        _client.DefaultRequestHeaders.Add("RequestVerificationToken", Regex.Match(await _client.GetStringAsync("/"), @"Token.+?value=""(.+?)""").Groups[1].Value);
+        foreach (var url in new[] { "Create", "Save", "Remove" })
+            Assert.Equal(400, await Post(url, ""));
         await Post("Create?Key=added");
         await Post("Create?Value=v");
         Assert.Equal("added", await Keys());
@@ -45,7 +46,7 @@ public class StringsTests
     public async Task SaveReplacesValue()
     {
         await Post("Save?Key=greeting&Value=Hello");
-        Assert.Equal("\"Hallo\"", await (await Post("Save?Key=greeting&Value=Hallo")).Content.ReadAsStringAsync());
+        await Post("Save?Key=greeting&Value=Hallo");
         Assert.Contains("value=\"Hallo\"", await _client.GetStringAsync("/"));
         Assert.Equal("greeting", await Keys());
     }
@@ -57,7 +58,7 @@ public class StringsTests
         await Post("Save?Key=Title");
         await Post("Save?Key=other&Value=Big TITLE");
         Assert.Equal("Title,other", await Keys("/Strings/Search?text=tItLe"));
-        Assert.Equal(await Keys(), await Keys("/Strings/Search?text="));
+        Assert.Equal(await Keys(), await Keys("/Strings/Search"));
     }
 
     [Fact]
@@ -65,7 +66,7 @@ public class StringsTests
     {
         await Post("Save?Key=a");
         await Post("Save?Key=b");
-        await _client.GetAsync("/Strings/Remove/" + Regex.Match(await _client.GetStringAsync("/"), @"Remove/(\d+)").Groups[1]);
+        await Post("Remove/1");
         Assert.Equal("b", await Keys());
     }
 

@@ -6,7 +6,7 @@ namespace IxlaVo.AspNetCore.Extensions
 {
     public static class PagingExtensions
     {
-        public static PagedResult<T> GetPaged<T>(this IEnumerable<T> items, int page, int pageSize) => new PagedResult<T>
+        public static PagedResult<T> GetPaged<T>(this IEnumerable<T> items, int page, int pageSize) => new()
         {
             Results = items.Skip((page - 1) * pageSize).Take(pageSize).ToList(),
             PageCount = (items.Count() + pageSize - 1) / pageSize

@@ -40,6 +40,7 @@ namespace IxlaVo.AspNetCore.SmartAdmin.Models
         /// Save translated value (for ajax request)
         /// </summary>
         [HttpPost]        
+        [ValidateAntiForgeryToken]
         public JsonResult Save(Extensions.Localization.Resource model)
         {
             _localization.AddOrUpdate(model.Key, model.Value);
@@ -81,6 +82,8 @@ namespace IxlaVo.AspNetCore.SmartAdmin.Models
         /// <summary>
         /// Remove resource   
         /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult Remove(int id)
         {
             _localization.Remove(id);

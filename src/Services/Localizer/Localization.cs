@@ -23,7 +23,7 @@ namespace IxlaVo.AspNetCore.Services.Localizer
         public Localization(IHostEnvironment environment)
         {
             _path = Path.Combine(environment.ContentRootPath, "strings.json");
-            _resources = File.Exists(_path) ? JsonSerializer.Deserialize<List<Resource>>(File.ReadAllText(_path)) : new List<Resource>();
+            _resources = File.Exists(_path) ? JsonSerializer.Deserialize<List<Resource>>(File.ReadAllText(_path)) : [];
         }
 
         private static string Language => CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
